@@ -19,13 +19,14 @@ public class GameManagerCustom : GameManager, MMEventListener<CorgiEngineItemsEv
 
     protected override void Awake()
     {
-        Instances = this;
         DontDestroyOnLoad(this);
-        // If another instance already exists, this one is destroyed.
+        // If another instance already exists, this one is destroyed and the one that stays is kept.
         if (FindObjectsOfType(GetType()).Length > 1)
         {
             Destroy(gameObject);
+            return;
         }
+        Instances = this;
     }
     public void ResetItem()
     {

@@ -36,7 +36,7 @@ public class QuitGame : MonoBehaviour {
 
     public void ButtonQuit()
     {
-        
+        Application.Quit();
     }
     #endregion //Methods
 }

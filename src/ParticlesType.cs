@@ -1,0 +1,7 @@
+/// <summary>
+/// Effects that ParticleManager can spawn.
+/// </summary>
+public enum ParticlesType
+{
+    parPlayer, parDead, parWater
+}
