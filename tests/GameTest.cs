@@ -24,5 +24,5 @@ public abstract class GameTest : IDisposable
 
     protected string Log => log.ToString();
 
-    protected static int Count(string name) => UnityEngine.Object.FindObjectsOfType<Transform>().Count(t => t.name == name);
+    protected static Transform[] Named(string name) => UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == name).ToArray();
 }

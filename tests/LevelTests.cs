@@ -137,7 +137,7 @@ public class LevelTests : GameTest
         Assert.Equal(CharacterStates.CharacterConditions.Normal, level.player.ConditionState.CurrentState);
         Assert.False(level.player._animator.GetBool("Deading"));
         Assert.Equal(new Vector3(1, 0, 0), level.player.transform.position);
-        Assert.Equal(1, Count("ReviveEffect(Clone)"));
+        Assert.Single(Named("ReviveEffect(Clone)"));
     }
 
     [Fact]
