@@ -16,7 +16,7 @@ public class BossTests : GameTest, MMEventListener<CorgiEngineEvent>
         MMEventManager.AddListener(this);
     }
 
-    public void OnMMEvent(CorgiEngineEvent e) => events.Add(e.EventType);
+    void MMEventListener<CorgiEngineEvent>.OnMMEvent(CorgiEngineEvent e) => events.Add(e.EventType);
 
     int Sounds(string clip) => Log.Split('\n').Count(l => l.StartsWith("Play " + clip));
 
