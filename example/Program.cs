@@ -34,25 +34,12 @@ public static class Program
         var level = new LevelScene(1);
         var star = Scenes.On(Scenes.Off("Star", 3, 0).AddComponent<StarItem>());
         star.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
-        var box = Scenes.Off("Box", 6, 1).AddComponent<BoxBreak>();
-        box.NumberOfAllowedHits = 1;
-        box.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
-        box.breakEffect = Engine.Prefab("BreakEffect");
-        box.coinItem = Engine.Prefab("CoinItem");
-        box.swordItem = Engine.Prefab("SwordItem");
-        box.breakBoxFX = new AudioClip { name = "breakBox" };
-        Scenes.On(box);
+        var box = Scenes.Box(6, 1, 1);
         var coin = Scenes.Off("Coin", 9, 0).AddComponent<CoinManagers>();
         coin.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
         coin.effectCoins = Engine.Prefab("CoinEffect");
         Scenes.On(coin);
-        var boss = Scenes.Off("BossForest", 30, 0).AddComponent<AIBossForest>();
-        boss.gameObject.AddComponent<Animator>();
-        boss.gameObject.AddComponent<CharacterHorizontalMovement>();
-        boss.Bullet = Engine.Prefab("BossBullet");
-        boss.Attack = new AudioClip { name = "bossAttack" };
-        boss.winFX = new AudioClip { name = "win" };
-        Scenes.On(boss);
+        var boss = Scenes.ForestBoss(30);
         Engine.Step(0.05f);
         Say("Level 1: level " + level.game.currentLevel + ", swords shown " + level.hud.swordText.text);
 

@@ -77,6 +77,29 @@ public static class Scenes
         return On(player.AddComponent<Character>());
     }
 
+    public static BoxBreak Box(float x, float y, int hits)
+    {
+        var box = Off("Box", x, y).AddComponent<BoxBreak>();
+        box.NumberOfAllowedHits = hits;
+        box.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
+        box.breakEffect = Engine.Prefab("BreakEffect");
+        box.coinItem = Engine.Prefab("CoinItem");
+        box.swordItem = Engine.Prefab("SwordItem");
+        box.breakBoxFX = new AudioClip { name = "breakBox" };
+        return On(box);
+    }
+
+    public static AIBossForest ForestBoss(float x)
+    {
+        var boss = Off("BossForest", x, 0).AddComponent<AIBossForest>();
+        boss.gameObject.AddComponent<Animator>();
+        boss.gameObject.AddComponent<CharacterHorizontalMovement>();
+        boss.Bullet = Engine.Prefab("BossBullet");
+        boss.Attack = new AudioClip { name = "bossAttack" };
+        boss.winFX = new AudioClip { name = "win" };
+        return On(boss);
+    }
+
     public static SpawnPool Pool(string name)
     {
         var pool = Off(name + "Pool").AddComponent<SpawnPool>();

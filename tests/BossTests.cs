@@ -67,13 +67,7 @@ public class BossTests : GameTest, MMEventListener<CorgiEngineEvent>
 
     AIBossForest Forest()
     {
-        var boss = Scenes.Off("BossForest").AddComponent<AIBossForest>();
-        boss.gameObject.AddComponent<Animator>();
-        boss.gameObject.AddComponent<CharacterHorizontalMovement>();
-        boss.Bullet = Engine.Prefab("BossBullet");
-        boss.Attack = new AudioClip { name = "attack" };
-        boss.winFX = new AudioClip { name = "win" };
-        Scenes.On(boss);
+        var boss = Scenes.ForestBoss(0);
         Scenes.Run(5.05f);
         return boss;
     }
@@ -85,7 +79,7 @@ public class BossTests : GameTest, MMEventListener<CorgiEngineEvent>
         var animator = boss.GetComponent<Animator>();
         Assert.True(animator.GetBool("Attacking"));
         Assert.Equal(0, boss.GetComponent<CharacterHorizontalMovement>().MovementSpeed);
-        Assert.Equal(1, Sounds("attack"));
+        Assert.Equal(1, Sounds("bossAttack"));
         Scenes.Run(1);
         Assert.Equal(new Vector3(5, -1.8f, 0), Assert.Single(Named("BossBullet(Clone)")).position);
         Scenes.Run(1.5f);

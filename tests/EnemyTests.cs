@@ -89,14 +89,7 @@ public class EnemyTests : GameTest
     [Fact]
     public void BoxBreaksAfterItsHitsFromBelowOrByAProjectile()
     {
-        var box = Scenes.Off("Box", 0, 0).AddComponent<BoxBreak>();
-        box.NumberOfAllowedHits = 2;
-        box.gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
-        box.breakEffect = Engine.Prefab("BreakEffect");
-        box.coinItem = Engine.Prefab("Coin");
-        box.swordItem = Engine.Prefab("Sword");
-        box.breakBoxFX = new AudioClip { name = "break" };
-        Scenes.On(box);
+        var box = Scenes.Box(0, 0, 2);
         foreach (var y in new[] { 0.5f, 3, -0.5f, -3 })
         {
             player.transform.position = new Vector3(0, y, 0);
@@ -107,8 +100,8 @@ public class EnemyTests : GameTest
         Engine.Step(0.05f);
         Assert.False(box);
         Assert.Single(Named("BreakEffect(Clone)"));
-        Assert.Equal(1, Named("Coin(Clone)").Length + Named("Sword(Clone)").Length);
-        Assert.Contains("Play break at (0.00, 0.00, 0.00)", Log);
+        Assert.Equal(1, Named("CoinItem(Clone)").Length + Named("SwordItem(Clone)").Length);
+        Assert.Contains("Play breakBox at (0.00, 0.00, 0.00)", Log);
     }
 
     [Fact]
