@@ -41,7 +41,7 @@ namespace UnityEngine
             Frame++;
             Time.deltaTime = deltaTime * Time.timeScale;
             Time.time += Time.deltaTime;
-            foreach (var c in Live<MonoBehaviour>().Where(c => !c.started))
+            foreach (var c in Live<MonoBehaviour>())
                 if (c.Running && !c.started)
                 {
                     c.started = true;

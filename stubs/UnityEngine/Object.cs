@@ -58,7 +58,7 @@ namespace UnityEngine
 
         static GameObject Clone(GameObject source, Transform parent, Dictionary<Object, Object> map)
         {
-            var copy = new GameObject(source.name + (parent == null ? "(Clone)" : "")) { tag = source.tag, layer = source.layer };
+            var copy = new GameObject(source.name + (parent == null ? "(Clone)" : ""), source.transform.GetType()) { tag = source.tag, layer = source.layer };
             copy.active = parent != null && source.activeSelf;
             copy.transform.parent = parent;
             var from = source.transform;
