@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using MoreMountains.CorgiEngine;
-using MoreMountains.Tools;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 

@@ -112,14 +112,12 @@ public static class Scenes
 public class LevelScene
 {
     public GameManagerCustom game;
-    public LevelManagerCustom levelManager;
     public GUIManager gui;
     public GUIManagerCustom hud;
     public ButtonShotKnife knife;
     public DialogRevivePlayer revive;
     public GameObject fail, victory, pause, shop;
     public Character player;
-    public GameObject camera;
 
     public LevelScene(int level, bool checkpoint = true)
     {
@@ -128,7 +126,7 @@ public class LevelScene
         var ga = Scenes.Off("GAManager");
         ga.AddComponent<GoogleAnalyticsV4>();
         Scenes.On(ga.AddComponent<GAManager>());
-        levelManager = Scenes.Off("LevelManager").AddComponent<LevelManagerCustom>();
+        var levelManager = Scenes.Off("LevelManager").AddComponent<LevelManagerCustom>();
         if (checkpoint)
         {
             levelManager.CurrentCheckPoint = Scenes.Off("CheckPoint", 1, 0).AddComponent<CheckPoint>();
@@ -153,7 +151,7 @@ public class LevelScene
         pause = Scenes.On(Scenes.Dialog<DialogPause>("DialogPause")).gameObject;
         shop = Scenes.On(Scenes.Dialog<DialogShop>("DialogShop")).gameObject;
         player = Scenes.Player();
-        camera = new GameObject("Main Camera", typeof(CameraController)) { tag = "MainCamera" };
+        new GameObject("Main Camera", typeof(CameraController)) { tag = "MainCamera" };
         Scenes.Pool(UtilsLocal.nameParticles);
         Scenes.On(levelManager);
     }

@@ -1,5 +1,4 @@
 using MoreMountains.Tools;
-using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>

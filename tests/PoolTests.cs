@@ -1,4 +1,3 @@
-using System.Linq;
 using PathologicalGames;
 using UnityEngine;
 using Xunit;

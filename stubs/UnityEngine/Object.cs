@@ -134,7 +134,8 @@ namespace UnityEngine
 
         public void SendMessage(string methodName, object value = null)
         {
-            foreach (var c in components.ToList()) c.Send(methodName, value);
+            var args = value == null ? new object[0] : new[] { value };
+            foreach (var c in components.ToList()) c.Send(methodName, args);
         }
 
         public static GameObject FindGameObjectWithTag(string tag) => Engine.Objects.FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
@@ -170,7 +171,6 @@ namespace UnityEngine
         /// <summary>Calls a message, found by name on the most derived class whatever its access; an exception is logged, as Unity's console does.</summary>
         internal object Send(string message, params object[] args)
         {
-            args = args.Where(a => a != null).ToArray();
             var key = (GetType(), message, args.Length);
             if (!messages.TryGetValue(key, out var method))
                 for (var t = GetType(); t != null && method == null; t = t.BaseType)
