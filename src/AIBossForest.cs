@@ -61,10 +61,10 @@ public class AIBossForest : Singleton<AIBossForest>
         isDead = true;
         GetComponent<Animator>().SetTrigger("Dead");
 
-        MonoBehaviour[] _MonoBehaviour = gameObject.GetComponents<MonoBehaviour>();
-        foreach (MonoBehaviour mnSciptt in _MonoBehaviour)
+        MonoBehaviour[] scripts = gameObject.GetComponents<MonoBehaviour>();
+        foreach (MonoBehaviour script in scripts)
         {
-            mnSciptt.enabled = false;
+            script.enabled = false;
         }
         // Win sound and level end come 2.5 s after the Dead trigger.
         Invoke("CallWin", 2.5f);

@@ -44,8 +44,8 @@ public class AdmobVideo : Singleton<AdmobVideo>
         {
             // Old handlers are cleared first so earlier callbacks cannot fire for this ad.
             Singleton<GoogleMobileAdsDemoScript>.Instance.RemoveAllAction();
-            Singleton<GoogleMobileAdsDemoScript>.Instance.OnAdRewarded = HandleRewardedVideoGold;
-            Singleton<GoogleMobileAdsDemoScript>.Instance.OnAdClosed = HandleClosedVideoGold;
+            Singleton<GoogleMobileAdsDemoScript>.Instance.OnAdRewarded = HandleRewardedVideo;
+            Singleton<GoogleMobileAdsDemoScript>.Instance.OnAdClosed = HandleClosedVideo;
             Singleton<GoogleMobileAdsDemoScript>.Instance.ShowVideoReward();
         }
         else
@@ -55,12 +55,12 @@ public class AdmobVideo : Singleton<AdmobVideo>
         }
     }
 
-    void HandleRewardedVideoGold()
+    void HandleRewardedVideo()
     {
         isRecievedReward = true;
     }
 
-    void HandleClosedVideoGold()
+    void HandleClosedVideo()
     {
         // The revive happens only when the reward callback fired before the ad was closed.
         if (!isRecievedReward)

@@ -9,9 +9,9 @@ public class CharacterDead : CharacterAbility, MMEventListener<CorgiEngineEvent>
         // Registers the Deading bool so UpdateAnimatorBool can drive it.
         RegisterAnimatorParameter("Deading", AnimatorControllerParameterType.Bool);
     }
-    public void OnMMEvent(CorgiEngineEvent eventType)
+    public void OnMMEvent(CorgiEngineEvent engineEvent)
     {
-        switch (eventType.EventType)
+        switch (engineEvent.EventType)
         {
             case CorgiEngineEventTypes.PlayerDeath:
                 // Movement is stopped only when the condition really is Dead.

@@ -47,21 +47,21 @@ public class GameManagerCustom : GameManager, MMEventListener<CorgiEngineItemsEv
         Debug.Log("Level" + currentLevel);
     }
 
-    public virtual void OnMMEvent(CorgiEngineItemsEvent swordEvent)
+    public virtual void OnMMEvent(CorgiEngineItemsEvent itemsEvent)
     {
-        switch (swordEvent.itemsType)
+        switch (itemsEvent.itemsType)
         {
             case ItemsType.Sword:
-                AddSword(swordEvent.NumberItems);
+                AddSword(itemsEvent.NumberItems);
                 break;
             case ItemsType.Star:
-                AddStar(swordEvent.NumberItems);
+                AddStar(itemsEvent.NumberItems);
                 break;
         }
     }
-    public void OnMMEvent(CorgiEngineCustomEvent eventType)
+    public void OnMMEvent(CorgiEngineCustomEvent customEvent)
     {
-        switch (eventType.EventType)
+        switch (customEvent.EventType)
         {
             case CorgiEngineEventCustomTypes.PlayerRevive:
                 // Revive order: close the dialog, go Idle, clear Deading, respawn at the

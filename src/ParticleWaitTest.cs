@@ -14,7 +14,7 @@ public class ParticleWaitTest : MonoBehaviour
 
         // Cache these for faster spawning
         ParticleSystem prefab = particleSystemPrefab;
-        Vector3 prefabXform = particleSystemPrefab.transform.position;
+        Vector3 prefabPosition = particleSystemPrefab.transform.position;
         Quaternion prefabRot = particleSystemPrefab.transform.rotation;
 
         // This loop never exits on its own; it stops only when the object is disabled or
@@ -23,7 +23,7 @@ public class ParticleWaitTest : MonoBehaviour
         {
             yield return new WaitForSeconds(spawnInterval);
 
-            ParticleSystem emitter = particlesPool.Spawn(prefab, prefabXform,
+            ParticleSystem emitter = particlesPool.Spawn(prefab, prefabPosition,
                 prefabRot);
             // Checks every 3 seconds until the emitter is done; IsAlive(true) also counts child
             // particle systems.
@@ -31,13 +31,13 @@ public class ParticleWaitTest : MonoBehaviour
             {
                 yield return new WaitForSeconds(3);
             }
-            ParticleSystem inst = particlesPool.Spawn(prefab, prefabXform, prefabRot);
+            ParticleSystem inst = particlesPool.Spawn(prefab, prefabPosition, prefabRot);
             // The pool despawns this instance after a 2-second delay.
             particlesPool.Despawn(inst.transform, 2);
 
             yield return new WaitForSeconds(2);
             // No despawn is scheduled for this instance here.
-            particlesPool.Spawn(prefab, prefabXform, prefabRot);
+            particlesPool.Spawn(prefab, prefabPosition, prefabRot);
         }
     }
 }
