@@ -13,10 +13,10 @@ public class ButtonSetting : Singleton<ButtonSetting>
 
         // PlayerPrefs stores 1 for muted and 0 for on; a missing key reads 0, so the first launch
         // starts with music and sound on. Toggles show the inverse, isOn meaning playing.
-        bgMusic.mute = PlayerPrefs.GetInt("MUSIC") == 1 ? true : false;
-        Music.GetComponent<Toggle>().isOn = !(  PlayerPrefs.GetInt("MUSIC") == 1 ? true : false);
-        SoundManager.Instance.SfxOn = (PlayerPrefs.GetInt("SOUND") == 1 ? false : true);
-        Sound.GetComponent<Toggle>().isOn = !(PlayerPrefs.GetInt("SOUND") == 1 ? true : false);
+        bgMusic.mute = PlayerPrefs.GetInt("MUSIC") == 1;
+        Music.GetComponent<Toggle>().isOn = PlayerPrefs.GetInt("MUSIC") != 1;
+        SoundManager.Instance.SfxOn = PlayerPrefs.GetInt("SOUND") != 1;
+        Sound.GetComponent<Toggle>().isOn = PlayerPrefs.GetInt("SOUND") != 1;
     }
     public void ButtonToggle()
     {

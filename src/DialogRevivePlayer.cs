@@ -35,7 +35,7 @@ public class DialogRevivePlayer : Singleton<DialogRevivePlayer>
         MargnetItem.isHit = false;
         Singleton<GAManager>.Instance.GA.LogEvent("Button", "Button Retrive Gold", string.Empty, 1);
         // The balance is parsed from the HUD points text, so that text must hold only an integer.
-        int currentMoney = int.Parse(Singleton<GUIManager>.Instance.PointsText.text.ToString());
+        int currentMoney = int.Parse(Singleton<GUIManager>.Instance.PointsText.text);
         if (currentMoney >= Gold)
         {
             int coinTemp = currentMoney - Gold;

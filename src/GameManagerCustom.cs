@@ -116,9 +116,7 @@ public class GameManagerCustom : GameManager, MMEventListener<CorgiEngineItemsEv
         // Sets star_1 up to star_Stars, e.g. 2 stars sets star_1 and star_2; 0 sets none.
         for (int i = 1; i <= Stars; i++)
         {
-            string str = string.Empty;
-            str = "star_" + i.ToString();
-            MadLevelManager.MadLevelProfile.SetLevelBoolean("Level" + currentLevel, str, true);
+            MadLevelManager.MadLevelProfile.SetLevelBoolean("Level" + currentLevel, "star_" + i, true);
         }
         // DialogQuest reads StarLevel<n> to show this level's stars.
         PlayerPrefs.SetInt("StarLevel" + currentLevel, Stars);
