@@ -24,7 +24,7 @@ public class DialogManager:Singleton<DialogManager>
     {
         shadown.SetActive(true);
         gameObject.SetActive(true);
-        LeanTween.scale(root, new Vector3(1, 1, 1), 0.5f).setEase(LeanTweenType.easeSpring);
+        LeanTween.scale(root, Vector3.one, 0.5f).setEase(LeanTweenType.easeSpring);
         // Level map input stays off while a dialog is open; ExitDialog turns it back on.
         UnitySingleton<DelegateManager>.Instance.HandleLevelMap(false);
     }

@@ -19,11 +19,11 @@ public class DialogShowHide : MonoBehaviour
         PlayerPrefs.SetInt(NumberTimeShow, 0);
         Instance = this;
         shadownPrefabs = Resources.Load("BG/Shadow") as GameObject;
-        shadown = Instantiate(shadownPrefabs, new Vector3(0, 0, 0), Quaternion.identity);
+        shadown = Instantiate(shadownPrefabs, Vector3.zero, Quaternion.identity);
         shadown.transform.parent = gameObject.transform;
         shadown.transform.localScale = Vector3.one;
-        shadown.transform.localPosition = new Vector3(0, 0, 0);
-        transform.localPosition = new Vector3(0, 0, 0);
+        shadown.transform.localPosition = Vector3.zero;
+        transform.localPosition = Vector3.zero;
         // The first child starts at zero scale so ShowDialog can tween it up to full size.
         transform.GetChild(0).localScale = Vector3.zero;
 
@@ -50,7 +50,7 @@ public class DialogShowHide : MonoBehaviour
         shadown.SetActive(true);
         UnitySingleton<DelegateManager>.Instance.HandleLevelMap(false);
         gameObject.SetActive(true);
-        LeanTween.scale(transform.GetChild(0).gameObject, new Vector3(1, 1, 1), 0.5f).setEase(LeanTweenType.easeSpring);
+        LeanTween.scale(transform.GetChild(0).gameObject, Vector3.one, 0.5f).setEase(LeanTweenType.easeSpring);
         isShow = true;
     }
     public void ExitDialog()

@@ -6,7 +6,7 @@ public class FrogAttack : MonoBehaviour
     #region Variables
     public LayerMask MoveOnSightLayer;
     public float ViewDistance = 10f;
-    public Vector3 MoveOnSightRayOffset = new Vector3(0f, 0f, 0f);
+    public Vector3 MoveOnSightRayOffset = Vector3.zero;
     public GameObject Tongue;
     public AudioClip frogSound;
     #endregion //Variables

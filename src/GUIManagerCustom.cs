@@ -20,12 +20,12 @@ public class GUIManagerCustom : Singleton<GUIManagerCustom>
         // With zero or fewer swords the button is blacked out and stops taking touches.
         if (GameManagerCustom.Instances.Swords <= 0)
         {
-            buttonShotKnife.GetComponent<Image>().color = new Color32(0, 0, 0, 255);
+            buttonShotKnife.GetComponent<Image>().color = Color.black;
             buttonShotKnife.GetComponent<MMTouchButton>().enabled = false;
         }
         else
         {
-            buttonShotKnife.GetComponent<Image>().color = new Color32(255, 255, 255, 255);
+            buttonShotKnife.GetComponent<Image>().color = Color.white;
             buttonShotKnife.GetComponent<MMTouchButton>().enabled = true;
         }
         swordText.text = GameManagerCustom.Instances.Swords.ToString();
@@ -34,6 +34,6 @@ public class GUIManagerCustom : Singleton<GUIManagerCustom>
     {
         // Stars is a 1-based count: 2 stars animates listStars[1]. Stars must be between 1 and
         // listStars.Count.
-        LeanTween.scale(listStars[GameManagerCustom.Instances.Stars - 1], new Vector3(1f, 1f, 1f), 0.5f).setEase(LeanTweenType.easeOutBounce);
+        LeanTween.scale(listStars[GameManagerCustom.Instances.Stars - 1], Vector3.one, 0.5f).setEase(LeanTweenType.easeOutBounce);
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Unity's value types and static state: Vector2, Vector3, Quaternion, Color, Color32, LayerMask, Random, Time.
+// Stand-in for Unity's value types and static state: Vector2, Vector3, Quaternion, Color, LayerMask, Random, Time.
 using System;
 
 namespace UnityEngine
@@ -57,14 +57,8 @@ namespace UnityEngine
         public float r, g, b, a;
         public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public static Color white => new Color(1, 1, 1);
+        public static Color black => new Color(0, 0, 0);
         public static Color gray => new Color(.5f, .5f, .5f);
-    }
-
-    public struct Color32
-    {
-        public byte r, g, b, a;
-        public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-        public static implicit operator Color(Color32 c) => new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
     }
 
     public struct LayerMask
