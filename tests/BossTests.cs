@@ -6,7 +6,7 @@ using Spine.Unity;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The desert and forest bosses (jobs 12 and 13).</summary>
+/// <summary>The desert and forest bosses.</summary>
 public class BossTests : GameTest, MMEventListener<CorgiEngineEvent>
 {
     readonly List<CorgiEngineEventTypes> events = new List<CorgiEngineEventTypes>();

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Dialogs: shown and closed with the level map handed off and back (job 6).</summary>
+/// <summary>Dialogs: shown and closed with the level map handed off and back.</summary>
 public class DialogTests : GameTest
 {
     readonly List<bool> levelMap = new List<bool>();

@@ -5,7 +5,7 @@ using Spine.Unity;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Enemies and the objects of a level (jobs 14 and 15).</summary>
+/// <summary>Enemies and the objects of a level.</summary>
 public class EnemyTests : GameTest
 {
     readonly GameObject player;

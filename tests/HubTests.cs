@@ -3,7 +3,7 @@ using MoreMountains.Tools;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The event hub, the progress bar and the singletons (jobs 21-23).</summary>
+/// <summary>The event hub, the progress bar and the singletons.</summary>
 public class HubTests : GameTest
 {
     [Fact]

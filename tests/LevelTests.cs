@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>A level as its scene joins the game: swords and stars, pause, death, revive and the level's end (jobs 7-11).</summary>
+/// <summary>A level as its scene joins the game: swords and stars, pause, death, revive and the level's end.</summary>
 public class LevelTests : GameTest
 {
     [Fact]

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The menu, the map and the buttons around them (jobs 1-5 and 18-20).</summary>
+/// <summary>The menu, the map and the buttons around them.</summary>
 public class MenuTests : GameTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using PathologicalGames;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Effects and sounds spawned from pools (jobs 16 and 17).</summary>
+/// <summary>Effects and sounds spawned from pools.</summary>
 public class PoolTests : GameTest
 {
     [Fact]
