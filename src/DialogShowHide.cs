@@ -66,6 +66,6 @@ public class DialogShowHide : MonoBehaviour
             gameObject.SetActive(false);
         // Scale is reset so the next ShowDialog tweens in from zero again.
         transform.GetChild(0).localScale = Vector3.zero;
-        isShow = true;
+        isShow = false;
     }
 }

@@ -149,7 +149,8 @@ public class GameManagerCustom : GameManager, MMEventListener<CorgiEngineItemsEv
             if ((Singleton<GUIManager>.Instance != null) && (pauseMethod == PauseMethods.PauseMenu))
             {
                 Singleton<DialogPause>.Instance.GetComponent<DialogManager>().ShowDialog();
-                // Time stops after 0.5 s, so the dialog's 0.5 s scale-in tween gets to play first.
+                // Time stops after 0.5 s, so the dialog's 0.5 s scale-in tween gets to play first; an
+                // UnPause before then cancels it.
                 Invoke("SetPause", 0.5f);
                 _pauseMenuOpen = true;
             }
@@ -171,6 +172,7 @@ public class GameManagerCustom : GameManager, MMEventListener<CorgiEngineItemsEv
     {
         if (isOverride)
             base.UnPause(PauseMethods.PauseMenu);
+        CancelInvoke("SetPause");
         Singleton<DialogPause>.Instance.GetComponent<DialogManager>().ExitDialog();
         PersistentSingleton<GameManager>.Instance.ResetTimeScale();
         PersistentSingleton<GameManager>.Instance.Paused = false;

@@ -84,6 +84,8 @@ public class LevelTests : GameTest
         MMEventManager.TriggerEvent(new CorgiEngineEvent(CorgiEngineEventTypes.Pause));
         MMEventManager.TriggerEvent(new CorgiEngineEvent(CorgiEngineEventTypes.UnPause));
         Assert.False(level.pause.activeSelf);
+        Scenes.Run(0.55f);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Theory]

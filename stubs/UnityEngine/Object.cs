@@ -202,6 +202,7 @@ namespace UnityEngine
         public void Invoke(string methodName, float time) => InvokeRepeating(methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             Engine.Timers.Add(new Engine.Timer { owner = this, method = methodName, due = Time.time + time, repeat = repeatRate, frame = Engine.Frame });
+        public void CancelInvoke(string methodName) => Engine.Timers.RemoveAll(t => t.owner == this && t.method == methodName);
         public static void print(object message) => Debug.Log(message);
     }
 
